@@ -6,7 +6,7 @@ public class TileManager : MonoBehaviour
 
     public BaseTile baseTile;
 
-    public BaseTileInfo tileTemple;
+    public Tile_SO tileTemple;
     public Building_SO templeData;
     public Building_SO[] buildingPurchase;
 

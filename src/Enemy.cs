@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class Enemy : MonoBehaviour
+{
+    public Enemy_SO data;
+    public int health;
+}
