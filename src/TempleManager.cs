@@ -11,7 +11,7 @@ public class TempleManager : MonoBehaviour
         {
             health -= damage;
         }
-        else
+        if (health <= 0)
         {
             Debug.Log("Game Over");
             // Load scene End dari Build Settings

@@ -128,13 +128,11 @@ public class GameTests
     }
 
     [Fact]
-    public void RazingTheTempleAtZeroHealthEndsTheGame()
+    public void RazingTheTempleToZeroHealthEndsTheGame()
     {
         var scene = new GameScene();
         scene.temple.health = 25;
         for (int turn = 0; turn < 5; turn++) scene.turnManager.StartTurn();
-        Assert.False(Logged("Game Over"));
-        scene.turnManager.StartTurn();
         Assert.True(Logged("Game Over") && Logged("Loading scene End"));
     }
 }
